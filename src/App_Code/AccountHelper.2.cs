@@ -5,7 +5,7 @@ using WebMatrix.WebData;
 
 namespace ASP
 {
-    public class AccountHelper : System.Web.WebPages.HelperPage {
+    public partial class AccountHelper : System.Web.WebPages.HelperPage {
 
 		public static void RegisterNewUser(string email, string password) {
 		try {

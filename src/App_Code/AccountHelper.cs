@@ -3,7 +3,7 @@ using WebMatrix.WebData;
 
 namespace ASP
 {
-    public class AccountHelper : HelperPage
+    public partial class AccountHelper : HelperPage
     {
         public static HelperResult AccountSummary()
         {
