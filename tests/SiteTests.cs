@@ -71,29 +71,28 @@ public class SiteTests
     }
 
     [Fact]
-    public async Task SignUpSignsInAndRefusesAnEmailAlreadyRegistered()
-    {
-        var email = NewEmail();
-        Assert.Contains(Welcome(email), await Send(NewBrowser(), "/signup", ("email", email), ("password", "secret")));
-        Assert.Contains("The username is already in use.", await Send(NewBrowser(), "/signup", ("email", email), ("password", "other")));
-    }
-
-    [Fact]
-    public async Task RegisteredEmailSignsInWithNewpasswordUntilItIsChanged()
+    public async Task SignUpSignsInRefusesAnEmailAlreadyRegisteredAndChangesThePassword()
     {
         var email = NewEmail();
         var browser = NewBrowser();
-        Assert.Contains(Welcome(email), await Send(browser, "/register", ("email", email)));
-        Assert.Contains(">Login</a>", await Send(browser, "/logout"));
-        Assert.Contains(Welcome(email), await Send(browser, "/signin", ("username", email), ("password", "newpassword")));
+        Assert.Contains(Welcome(email), await Send(browser, "/signup", ("email", email), ("password", "secret")));
+        Assert.Contains("The username is already in use.", await Send(NewBrowser(), "/signup", ("email", email), ("password", "other")));
         Assert.Contains("The password is not changed.", await Send(browser, "/ChangePassword", ("currentPassword", "wrong"), ("newPassword", "changed")));
-        Assert.Contains("The password is changed.", await Send(browser, "/ChangePassword", ("currentPassword", "newpassword"), ("newPassword", "changed")));
-        await Send(browser, "/logout");
+        Assert.Contains("The password is changed.", await Send(browser, "/ChangePassword", ("currentPassword", "secret"), ("newPassword", "changed")));
+        Assert.Contains(">Login</a>", await Send(browser, "/logout"));
 
-        var refused = await Send(browser, "/signin", ("username", email), ("password", "newpassword"));
+        var refused = await Send(browser, "/signin", ("username", email), ("password", "secret"));
         Assert.Contains("The user name or password is wrong.", refused);
         Assert.DoesNotContain("Welcome", refused);
         Assert.Contains(Welcome(email), await Send(browser, "/signin", ("username", email), ("password", "changed")));
+    }
+
+    [Fact]
+    public async Task RegisteredEmailIsSignedInButItsInitialPasswordIsNotShared()
+    {
+        var email = NewEmail();
+        Assert.Contains(Welcome(email), await Send(NewBrowser(), "/register", ("email", email)));
+        Assert.Contains("The user name or password is wrong.", await Send(NewBrowser(), "/signin", ("username", email), ("password", "newpassword")));
     }
 
     [Fact]

@@ -28,8 +28,9 @@ namespace ASP
 
 	public static bool RegisterUserWithInitialPassword(string email) {
 		try {
-			WebSecurity.CreateUserAndAccount(email, "newpassword");
-			WebSecurity.Login(email, "newpassword");
+			string newPassword = Membership.GeneratePassword(16, 2);
+			WebSecurity.CreateUserAndAccount(email, newPassword);
+			WebSecurity.Login(email, newPassword);
 			var db = Database.Open("StarterSite");
 			var queryString = "UPDATE UserProfile SET UserName = @0 WHERE UserId = @1";
 			db.Execute(queryString, email, WebSecurity.GetUserId(email));
