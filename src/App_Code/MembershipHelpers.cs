@@ -16,7 +16,7 @@ namespace ASP
     int itemCount=0;
     if (Session["cart"]!= null) { itemCount=((Cart)Session["cart"]).Items.Count; }
     if (WebSecurity.IsAuthenticated) {
-        WriteLiteralTo(__razor_helper_writer, @"        " + " \r\n        <table");
+        WriteLiteralTo(__razor_helper_writer, "         \r\n        <table");
 WriteLiteralTo(__razor_helper_writer, " width=\"50%\"");
 WriteLiteralTo(__razor_helper_writer, "  border=\"0\"");
 WriteLiteralTo(__razor_helper_writer, " cellspacing=\"0\"");
@@ -43,10 +43,10 @@ WriteLiteralTo(__razor_helper_writer, "><a");
 WriteAttributeTo(__razor_helper_writer, "href", Tuple.Create(" href=\"", 583), Tuple.Create("\"", 607)
 , Tuple.Create(Tuple.Create("", 590), Tuple.Create<object, int>(Href("~/logout"), 590), false)
 );
-WriteLiteralTo(__razor_helper_writer, ">Logout</a> </td> \r\n         </tr>\r\n\t\t</table>\r\n        " + " \r\n");
+WriteLiteralTo(__razor_helper_writer, ">Logout</a> </td> \r\n         </tr>\r\n\t\t</table>\r\n         \r\n");
     }
     else {
-        WriteLiteralTo(__razor_helper_writer, @"        " + " \r\n        <table");
+        WriteLiteralTo(__razor_helper_writer, "         \r\n        <table");
 WriteLiteralTo(__razor_helper_writer, " width=\"50%\"");
 WriteLiteralTo(__razor_helper_writer, "  border=\"0\"");
 WriteLiteralTo(__razor_helper_writer, " cellspacing=\"0\"");
@@ -72,7 +72,7 @@ WriteLiteralTo(__razor_helper_writer, "><a");
 WriteAttributeTo(__razor_helper_writer, "href", Tuple.Create(" href=\"", 1037), Tuple.Create("\"", 1061)
 , Tuple.Create(Tuple.Create("", 1044), Tuple.Create<object, int>(Href("~/signup"), 1044), false)
 );
-WriteLiteralTo(__razor_helper_writer, ">Register</a> </td> \r\n         </tr>\r\n\t\t</table>\r\n\r\n        " + " \r\n");
+WriteLiteralTo(__razor_helper_writer, ">Register</a> </td> \r\n         </tr>\r\n\t\t</table>\r\n\r\n         \r\n");
     }
 });
 
